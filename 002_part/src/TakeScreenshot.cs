@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class TakeScreenshot : MonoBehaviour 
+{
+
+	private int screenshotCount;	
+	
+	/// <summary>
+	/// Runs on every frame a finger is down. Counting up past existing files keeps earlier
+	/// screenshots from being overwritten.
+	/// </summary>
+	void Update()
+	{
+		if (Input.touches.Length>0)
+		{
+			string name;
+			do
+			{
+				screenshotCount++;
+				name = "screenshot" + screenshotCount + ".png";
+			}while (System.IO.File.Exists(name));
+			
+			Application.CaptureScreenshot(name);
+		}
+	}
+}
