@@ -1,0 +1,1 @@
+public delegate object GameObjectGetter(int index);

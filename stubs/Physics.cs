@@ -1,0 +1,201 @@
+// Stand-in for Unity's physics as the scripts use it: axis-aligned boxes, no physics engine.
+// CharacterController.Move stops at solid boxes, triggers report entering and leaving, rays find
+// the nearest solid box, and a mouse click reaches the collider under it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum CollisionFlags { None = 0, CollidedSides = 1, CollidedAbove = 2, CollidedBelow = 4 }
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+
+		internal virtual Vector3 Center { get { return Vector3.zero; } }
+		internal virtual Vector3 Size { get { return Vector3.zero; } }
+		internal Vector3 WorldCenter { get { return transform.position + transform.rotation * Center; } }
+		internal Vector3 Min { get { return WorldCenter - Size / 2; } }
+		internal Vector3 Max { get { return WorldCenter + Size / 2; } }
+		internal bool Live { get { return enabled && !destroyed && owner.inScene && owner.active; } }
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+		internal override Vector3 Center { get { return center; } }
+		internal override Vector3 Size { get { return size; } }
+	}
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+		internal override Vector3 Center { get { return center; } }
+		internal override Vector3 Size { get { return Vector3.one * (2 * radius); } }
+	}
+
+	public class CharacterController : Collider
+	{
+		public Vector3 center;
+		public float height = 2;
+		public float radius = 0.5f;
+		internal override Vector3 Center { get { return center; } }
+		internal override Vector3 Size { get { return new Vector3(2 * radius, Math.Max(height, 2 * radius), 2 * radius); } }
+
+		// Moves along x, then y, then z, stopping at the face of any solid box in the way.
+		public CollisionFlags Move(Vector3 motion)
+		{
+			if (!Live) return CollisionFlags.None;
+			var flags = CollisionFlags.None;
+			var hits = new List<ControllerColliderHit>();
+			for (int axis = 0; axis < 3; axis++)
+			{
+				float step = Get(motion, axis);
+				if (step == 0) continue;
+				var before = (Min, Max);
+				transform.position = Set(transform.position, axis, Get(transform.position, axis) + step);
+				foreach (var other in Physics.Solids().Where(c => c != this))
+				{
+					if (!Physics.Overlap(Min, Max, other.Min, other.Max)) continue;
+					// Only a box that lay ahead before the step stops it; one it already stood in
+					// (as after a change of shape) lets it go on.
+					float gap = step > 0 ? Get(other.Min, axis) - Get(before.Max, axis) : Get(before.Min, axis) - Get(other.Max, axis);
+					if (gap < -Physics.Tolerance) continue;
+					float face = step > 0 ? Get(other.Min, axis) - Get(Max, axis) : Get(other.Max, axis) - Get(Min, axis);
+					transform.position = Set(transform.position, axis, Get(transform.position, axis) + face);
+					var normal = Set(Vector3.zero, axis, step > 0 ? -1 : 1);
+					flags |= axis == 1 ? (step > 0 ? CollisionFlags.CollidedAbove : CollisionFlags.CollidedBelow) : CollisionFlags.CollidedSides;
+					hits.Add(new ControllerColliderHit { normal = normal, collider = other, point = transform.position });
+				}
+			}
+			foreach (var hit in hits) Host.Send(owner, "OnControllerColliderHit", hit, true);
+			return flags;
+		}
+
+		static float Get(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
+		static Vector3 Set(Vector3 v, int axis, float value)
+		{
+			if (axis == 0) v.x = value; else if (axis == 1) v.y = value; else v.z = value;
+			return v;
+		}
+	}
+
+	public class ControllerColliderHit
+	{
+		public Vector3 normal;
+		public Collider collider;
+		public Vector3 point;
+		public GameObject gameObject { get { return collider.gameObject; } }
+	}
+
+	public class Collision { }
+
+	public struct Ray { }
+
+	public struct RaycastHit
+	{
+		public Vector3 point;
+		public float distance;
+		public Collider collider;
+	}
+
+	public static class Physics
+	{
+		internal const float Tolerance = 0.25f;
+		const float Touching = 1e-4f;
+		static readonly Dictionary<(Collider, Collider), bool> inside = new Dictionary<(Collider, Collider), bool>();
+
+		internal static IEnumerable<Collider> Live()
+		{
+			return Host.objects.Where(o => o.active).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.Live).ToList();
+		}
+		internal static IEnumerable<Collider> Solids() { return Live().Where(c => !c.isTrigger); }
+
+		// Boxes that only touch do not overlap.
+		internal static bool Overlap(Vector3 aMin, Vector3 aMax, Vector3 bMin, Vector3 bMax)
+		{
+			return aMin.x < bMax.x - Touching && aMax.x > bMin.x + Touching
+				&& aMin.y < bMax.y - Touching && aMax.y > bMin.y + Touching
+				&& aMin.z < bMax.z - Touching && aMax.z > bMin.z + Touching;
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
+		{
+			return Raycast(origin, direction, out _, distance);
+		}
+
+		// The nearest solid box along the ray within distance, leaving out boxes that hold the origin.
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
+		{
+			hitInfo = new RaycastHit { distance = float.MaxValue };
+			var d = direction.normalized;
+			foreach (var c in Solids())
+			{
+				Vector3 min = c.Min, max = c.Max;
+				if (Overlap(origin, origin, min, max)) continue;
+				float near = 0, far = distance;
+				bool miss = false;
+				for (int axis = 0; axis < 3 && !miss; axis++)
+				{
+					float o = axis == 0 ? origin.x : axis == 1 ? origin.y : origin.z;
+					float v = axis == 0 ? d.x : axis == 1 ? d.y : d.z;
+					float lo = axis == 0 ? min.x : axis == 1 ? min.y : min.z;
+					float hi = axis == 0 ? max.x : axis == 1 ? max.y : max.z;
+					if (Math.Abs(v) < 1e-8f) { miss = o < lo || o > hi; continue; }
+					float t1 = (lo - o) / v, t2 = (hi - o) / v;
+					near = Math.Max(near, Math.Min(t1, t2));
+					far = Math.Min(far, Math.Max(t1, t2));
+					miss = near > far;
+				}
+				if (!miss && near < hitInfo.distance)
+					hitInfo = new RaycastHit { distance = near, point = origin + d * near, collider = c };
+			}
+			return hitInfo.collider != null;
+		}
+
+		// After a frame's updates: a CharacterController's box that first overlaps a trigger sends
+		// OnTriggerEnter to both objects, and OnTriggerExit when it stops.
+		internal static void Triggers()
+		{
+			var live = Live();
+			var movers = live.OfType<CharacterController>().ToList();
+			var triggers = live.Where(c => c.isTrigger).ToList();
+			foreach (var pair in inside.Keys.ToList())
+				if (!movers.Contains(pair.Item1) || !triggers.Contains(pair.Item2)) inside.Remove(pair);
+			foreach (var mover in movers)
+				foreach (var trigger in triggers)
+				{
+					if (mover.owner == trigger.owner) continue;
+					// Tested in the trigger's own frame, so a rider keeps overlapping a turning trigger.
+					var d = trigger.transform.rotation.Inverse() * (mover.WorldCenter - trigger.WorldCenter);
+					var reach = (mover.Size + trigger.Size) / 2;
+					bool now = Overlap(d, d, -reach, reach);
+					bool was = inside.ContainsKey((mover, trigger));
+					if (now == was) continue;
+					if (now) inside[(mover, trigger)] = true; else inside.Remove((mover, trigger));
+					string message = now ? "OnTriggerEnter" : "OnTriggerExit";
+					Host.Send(trigger.owner, message, mover, true);
+					Host.Send(mover.owner, message, trigger, true);
+				}
+		}
+
+		// A click reaches the nearest collider whose box, as the main camera sees it, holds the point.
+		internal static void MouseDown(Vector2 point)
+		{
+			var cam = Camera.main;
+			if (cam == null) return;
+			var hit = Live().Where(c =>
+			{
+				float z = (c.Min.z + c.Max.z) / 2;
+				cam.InView(new Vector3(c.Min.x, c.Min.y, z), out var a);
+				cam.InView(new Vector3(c.Max.x, c.Max.y, z), out var b);
+				return a.x >= 0 && b.x >= 0 && point.x >= Math.Min(a.x, b.x) && point.x <= Math.Max(a.x, b.x) && point.y >= Math.Min(a.y, b.y) && point.y <= Math.Max(a.y, b.y);
+			}).OrderBy(c => c.transform.position.z).FirstOrDefault();
+			if (hit != null) Host.Send(hit.owner, "OnMouseDown", null, false);
+		}
+	}
+}
