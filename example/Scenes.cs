@@ -99,6 +99,9 @@ public static class Scenes
 		var inner = Hidden(Make("loading", Make("loading").transform));
 		inner.AddComponent<dotanim>();
 		for (int i = 1; i <= 3; i++) Picture(Make("dot" + i, inner.transform), "jb_loading_dot", 370 + 25 * i, 200, 20, 20);
+		var runner = Make("loadingmowgli", inner.transform);
+		Clips(runner, "run");
+		runner.AddComponent<loadingMowgli>();
 	}
 
 	public static BoxCollider Box(GameObject go, float width, float height, bool trigger = false)
@@ -327,10 +330,10 @@ public static class Scenes
 		return pit;
 	}
 
-	public static GameObject Wall(float x)
+	public static GameObject Wall(float x, float height)
 	{
-		var wall = Make("wall", null, x, 5);
-		Box(wall, 2, 10);
+		var wall = Make("wall", null, x, height / 2);
+		Box(wall, 2, height);
 		return wall;
 	}
 
@@ -425,6 +428,7 @@ public static class Scenes
 		Animal(AnimalKinds[(level - 1) % AnimalKinds.Length], 120);
 		Pit(150);
 		Vine(200, 18);
+		Wall(250, 4);
 		End(270);
 		Effects(hero);
 	}

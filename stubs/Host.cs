@@ -22,7 +22,6 @@ namespace UnityEngine
 		static int pendingLevel = -1;
 		static AsyncOperation pendingOperation;
 		internal static int frame;
-		internal static bool visibilityPass;
 
 		// Set by the host before a frame; read by Input and GUI in it.
 		public static Touch[] touches = new Touch[0];
@@ -45,6 +44,7 @@ namespace UnityEngine
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
 			Application.loadedLevel = 0; Application.loadedLevelName = null;
 			Camera.visible.Clear();
+			Physics.inside.Clear();
 			ClearInput();
 		}
 

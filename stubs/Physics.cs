@@ -107,7 +107,7 @@ namespace UnityEngine
 	{
 		internal const float Tolerance = 0.25f;
 		const float Touching = 1e-4f;
-		static readonly Dictionary<(Collider, Collider), bool> inside = new Dictionary<(Collider, Collider), bool>();
+		internal static readonly Dictionary<(Collider, Collider), bool> inside = new Dictionary<(Collider, Collider), bool>();
 
 		internal static IEnumerable<Collider> Live()
 		{

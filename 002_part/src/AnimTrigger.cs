@@ -156,7 +156,7 @@ public class AnimTrigger : MonoBehaviour {
 				rParent.GetComponentInChildren<AnimLauncher>().launcher("Bullmonkey_hit");
 			}
 			if(rParent.tag == "Langur"){
-				rParent.GetComponentInChildren<AnimLauncher>().launcher("Langur_hit");
+				rParent.GetComponentInChildren<AnimLauncher>().launcher("Langur_hitanimonground");
 			}
 			
 			if(rParent.tag == "vine_langur"){

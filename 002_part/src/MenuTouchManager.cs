@@ -358,8 +358,8 @@ public class MenuTouchManager : MonoBehaviour {
 			}else if(GameEventManager.currentMenu == "credits"){
 									if((GameObject.Find("credits").transform.GetChild(0)).transform.gameObject.active==true)
 									{
-						
-					
+										GameObject.Find("credits").transform.GetChild(0).gameObject.SetActiveRecursively(false);
+										GameEventManager.currentMenu = "main";
 									}
 			}else {
 				
@@ -433,6 +433,7 @@ public class MenuTouchManager : MonoBehaviour {
 				if(guiTexture.texture.name=="jb_mainmenu_credits"&& GameEventManager.currentMenu == "main") {
 					playclick();
 					GameEventManager.currentMenu = "credits";
+					GameObject.Find("credits").transform.GetChild(0).gameObject.SetActiveRecursively(true);
 				}
 				if(guiTexture.texture.name=="jb_mainmenu_exit"&& GameEventManager.currentMenu == "main") {
 					playclick();
@@ -580,9 +581,9 @@ public class MenuTouchManager : MonoBehaviour {
 					}
 					if(guiTexture.texture.name == "jb_scoring_menu_button3") {
 						playclick();
-						// Next level loads only while the current scene index is below gameLevels,
-						// so the last level does nothing.
-						if(Application.loadedLevel < GameEventManager.gameLevels){
+						// Next level loads only while the current level is below gameLevels, so
+						// the last level does nothing.
+						if(GameEventManager.currentLevel < GameEventManager.gameLevels){
 							loadingscrenwithpos ();
 						GameEventManager.currentLevel++;
 						async = Application.LoadLevelAsync(Application.loadedLevel+1);

@@ -6,7 +6,7 @@ public class loadingMowgli : MonoBehaviour {
     int level;
     // Use this for initialization
 	void Start () {
-	
+		playanimation();
 	}
 	
 	// Update is called once per frame
