@@ -2,6 +2,7 @@
 // a line, at 30 frames a second of game time. See README.md for the commands.
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 
@@ -11,8 +12,14 @@ public static class Program
 	{
 		Scenes.Register();
 		Host.LoadLevel(0);
+		Run(Console.In);
+	}
+
+	// Plays the commands read from input until quit, the game's quitting, or the end of input.
+	public static void Run(TextReader input)
+	{
 		string line;
-		while (!Host.quit && (line = Console.ReadLine()) != null)
+		while (!Host.quit && (line = input.ReadLine()) != null)
 		{
 			var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0 || words[0].StartsWith("#")) continue;
@@ -20,11 +27,7 @@ public static class Program
 			{
 				if (!Run(words[0], words.Skip(1).ToArray(), line.Trim())) break;
 			}
-			catch (FormatException)
-			{
-				Console.WriteLine("? " + line.Trim());
-			}
-			catch (IndexOutOfRangeException)
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
 			{
 				Console.WriteLine("? " + line.Trim());
 			}

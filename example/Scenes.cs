@@ -216,9 +216,9 @@ public static class Scenes
 	// The kinds that AnimLauncher sets up, with the clips its Start names for each.
 	public static readonly Dictionary<string, string[]> AnimalClips = new Dictionary<string, string[]>
 	{
+		{ "rikki", new[] { "Rikkitikki_idle", "Rikkitikki_hit" } },
 		{ "junglebird", new[] { "Junglebird_eating", "Junglebird_flying" } },
 		{ "darzee", new[] { "Darzee_fly", "Darzee_flyaway" } },
-		{ "rikki", new[] { "Rikkitikki_idle", "Rikkitikki_hit" } },
 		{ "Blackcobra", new[] { "Blackcobra_idle", "Blackcobra_attack" } },
 		{ "Wildboar", new[] { "wildboar_idle", "wildboar_attack", "wildboar_hit" } },
 		{ "Ikki", new[] { "Ikki_idle", "Ikki_walk", "Ikki_defance" } },
@@ -394,7 +394,7 @@ public static class Scenes
 	// What every level needs around the hero: the camera, backgrounds, sounds, HUD and loading.
 	public static GameObject Stage(GameObject hero)
 	{
-		var cam = Make("camera", null, hero.transform.position.x, hero.transform.position.y - 1.5f, -30);
+		var cam = Make("camera", null, hero.transform.position.x + 0.5f, hero.transform.position.y - 1.5f, -30);
 		cam.AddComponent<Camera>();
 		cam.AddComponent<CameraFollow>().target = hero.transform;
 		for (int i = 1; i <= 3; i++) Make("bg" + i, null, 0, 5 * i, 10 * i).tag = "bg" + i;
@@ -433,6 +433,19 @@ public static class Scenes
 		Effects(hero);
 	}
 
+	// Sher Khan runs behind the track; a trigger at x roars as the hero passes.
+	public static GameObject SherKhan(float x)
+	{
+		var sher = Make("sherkhan", null, x + 15, 0, 5);
+		Clips(sher, "Take 001");
+		sher.AddComponent<sherkhanruning>();
+		var roar = Make("sherkhansound", null, x, 5);
+		Box(roar, 2, 10, true);
+		roar.AddComponent<AudioSource>();
+		roar.AddComponent<sherkhansoundtrigger>().sound = new AudioClip("roar", 2);
+		return roar;
+	}
+
 	// The small scene effects, each on an object of its own.
 	public static void Effects(GameObject hero)
 	{
@@ -461,13 +474,7 @@ public static class Scenes
 		bar.AddComponent<barPosition>();
 		Make("screenshots").AddComponent<TakeScreenshot>();
 		Make("testco").AddComponent<testCo>();
-		var sher = Make("sherkhan", null, 240, 0, 5);
-		Clips(sher, "Take 001");
-		sher.AddComponent<sherkhanruning>();
-		var roar = Make("sherkhansound", null, 225, 5);
-		Box(roar, 2, 10, true);
-		roar.AddComponent<AudioSource>();
-		roar.AddComponent<sherkhansoundtrigger>().sound = new AudioClip("roar", 2);
+		SherKhan(225);
 		var label = Text(GameObject.Find("HUD_Bar").transform, "levelname", 0, 0);
 		label.text = Application.loadedLevelName;
 		var place = label.gameObject.AddComponent<GUITextPositionScale>();

@@ -42,6 +42,7 @@ namespace UnityEngine
 			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); scenes.Clear();
 			pendingLevel = -1; frame = 0; quit = false;
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
+			UnityEngine.Screen.width = 800; UnityEngine.Screen.height = 480;
 			Application.loadedLevel = 0; Application.loadedLevelName = null;
 			Camera.visible.Clear();
 			Physics.inside.Clear();

@@ -52,10 +52,15 @@ public abstract class Game : IDisposable
 	// given pieces, and the end at 390.
 	protected static void Stage(params Func<GameObject>[] pieces)
 	{
+		Build(() => Scenes.Ground(-20, 400), pieces);
+	}
+
+	protected static void Build(Func<GameObject> ground, params Func<GameObject>[] pieces)
+	{
 		Host.AddScene("Stage", () =>
 		{
 			Scenes.Stage(Scenes.Hero(0));
-			Scenes.Ground(-20, 400);
+			ground();
 			Scenes.End(390);
 			foreach (var piece in pieces) piece();
 		});
@@ -73,4 +78,5 @@ public abstract class Game : IDisposable
 	protected static GameObject Child(string parent, string path) { return GameObject.Find(parent).transform.Find(path).gameObject; }
 	protected static string Texture(string name) { return GameObject.Find(name).guiTexture.texture.name; }
 	protected static bool Playing(GameObject go, string clip) { return go.animation[clip].enabled; }
+	protected static float X { get { return Hero.transform.position.x; } }
 }
