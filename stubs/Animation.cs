@@ -16,7 +16,6 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public float speed = 1;
 		public float time;
-		public float weight;
 		public float length { get { return clip.length; } }
 	}
 
@@ -50,7 +49,6 @@ namespace UnityEngine
 			foreach (var s in states) if (s != state && s.layer == state.layer) s.enabled = false;
 			if (!state.enabled) state.time = 0;
 			state.enabled = true;
-			state.weight = 1;
 			return true;
 		}
 		// The state plays from its start; the others on its layer stop.
@@ -61,18 +59,15 @@ namespace UnityEngine
 			foreach (var s in states) if (s != state && s.layer == state.layer) s.enabled = false;
 			state.time = 0;
 			state.enabled = true;
-			state.weight = 1;
 		}
 		// A weight of 0 stops the state.
 		public void Blend(string animation, float targetWeight)
 		{
 			var state = Named(animation);
 			if (state == null) return;
-			state.weight = targetWeight;
 			state.enabled = targetWeight > 0;
 		}
 		public void Stop() { foreach (var s in states) { s.enabled = false; s.time = 0; } }
-		public void Stop(string name) { var s = Named(name); if (s != null) { s.enabled = false; s.time = 0; } }
 		public void SyncLayer(int layer) { }
 
 		internal void Advance()

@@ -33,19 +33,16 @@ namespace UnityEngine
 		public static readonly List<string> drawn = new List<string>();
 
 		public static void AddScene(string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
-		public static string SceneName(int index) { return scenes[index].Key; }
 
 		/// <summary>Starts afresh: no scenes, no objects, time at 0.</summary>
 		public static void Reset()
 		{
-			foreach (var o in objects) o.destroyed = true;
-			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); scenes.Clear();
+			Unload();
+			scenes.Clear();
 			pendingLevel = -1; frame = 0; quit = false;
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
 			UnityEngine.Screen.width = 800; UnityEngine.Screen.height = 480;
 			Application.loadedLevel = 0; Application.loadedLevelName = null;
-			Camera.visible.Clear();
-			Physics.inside.Clear();
 			ClearInput();
 		}
 
@@ -65,13 +62,24 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index)
 		{
-			foreach (var o in objects) o.destroyed = true;
-			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); Camera.visible.Clear();
+			Unload();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scenes[index].Key;
 			scenes[index].Value();
 			foreach (var b in Behaviours()) Send(b, "OnLevelWasLoaded", index, true);
 		}
+
+		// Every scene object is destroyed; static fields are kept.
+		static void Unload()
+		{
+			foreach (var o in objects)
+			{
+				o.destroyed = true;
+				foreach (var c in o.components) c.destroyed = true;
+			}
+			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); Camera.visible.Clear(); Physics.inside.Clear();
+		}
+
 		internal static AsyncOperation RequestLoad(int index)
 		{
 			pendingLevel = index;

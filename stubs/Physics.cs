@@ -69,7 +69,7 @@ namespace UnityEngine
 					transform.position = Set(transform.position, axis, Get(transform.position, axis) + face);
 					var normal = Set(Vector3.zero, axis, step > 0 ? -1 : 1);
 					flags |= axis == 1 ? (step > 0 ? CollisionFlags.CollidedAbove : CollisionFlags.CollidedBelow) : CollisionFlags.CollidedSides;
-					hits.Add(new ControllerColliderHit { normal = normal, collider = other, point = transform.position });
+					hits.Add(new ControllerColliderHit { normal = normal, collider = other });
 				}
 			}
 			foreach (var hit in hits) Host.Send(owner, "OnControllerColliderHit", hit, true);
@@ -88,7 +88,6 @@ namespace UnityEngine
 	{
 		public Vector3 normal;
 		public Collider collider;
-		public Vector3 point;
 		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
@@ -98,7 +97,6 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point;
 		public float distance;
 		public Collider collider;
 	}
@@ -152,7 +150,7 @@ namespace UnityEngine
 					miss = near > far;
 				}
 				if (!miss && near < hitInfo.distance)
-					hitInfo = new RaycastHit { distance = near, point = origin + d * near, collider = c };
+					hitInfo = new RaycastHit { distance = near, collider = c };
 			}
 			return hitInfo.collider != null;
 		}

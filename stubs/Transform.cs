@@ -42,7 +42,6 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform FindChild(string name) { return Find(name); }
 		public Transform Find(string path)
