@@ -23,14 +23,11 @@ namespace UnityEngine
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
-		public override bool Equals(object o) { return o is Object other && this == other; }
-		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		public static Object Instantiate(Object original)
 		{
-			var go = original as GameObject ?? ((Component)original).gameObject;
-			return GameObject.Clone(go, null, new Dictionary<object, object>());
+			return GameObject.Clone((GameObject)original, null, new Dictionary<object, object>());
 		}
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
