@@ -110,8 +110,11 @@ namespace UnityEngine
 			if (click.HasValue) Physics.MouseDown(click.Value);
 			foreach (var name in new[] { "FixedUpdate", "Update" })
 				foreach (var b in Behaviours()) if (b.started && b.enabled && Live(b)) Send(b, name, null, false);
-			foreach (var a in objects.Where(o => o.active).SelectMany(o => o.components.OfType<Animation>()).ToList()) a.Advance();
-			foreach (var a in objects.SelectMany(o => o.components.OfType<AudioSource>()).ToList()) a.Advance();
+			foreach (var c in objects.Where(o => o.active).SelectMany(o => o.components).ToList())
+			{
+				(c as Animation)?.Advance();
+				(c as AudioSource)?.Advance();
+			}
 			RunCoroutines();
 			Physics.Triggers();
 			Camera.Visibility();
