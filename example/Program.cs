@@ -48,12 +48,10 @@ public static class Program
 				Play.Swipe(Number(args[0]), Number(args[1]), Number(args[2]), Number(args[3]));
 				return true;
 			case "click":
-				Host.click = new Vector2(Number(args[0]), Number(args[1]));
-				Play.Frame();
+				Play.Click(Number(args[0]), Number(args[1]));
 				return true;
 			case "type":
-				Host.typed = line.Substring(line.IndexOf(' ') + 1).Replace("\\b", "\b");
-				Play.Frame();
+				Play.Type(line.Substring(line.IndexOf(' ') + 1).Replace("\\b", "\b"));
 				return true;
 			case "key":
 				Play.Key((KeyCode)Enum.Parse(typeof(KeyCode), args[0], true));
@@ -115,6 +113,20 @@ public static class Play
 			Frame();
 		}
 		Host.touches = new[] { Finger(x2, y2, TouchPhase.Ended) };
+		Frame();
+	}
+
+	// A mouse click at (x, y), in one frame.
+	public static void Click(float x, float y)
+	{
+		Host.click = new Vector2(x, y);
+		Frame();
+	}
+
+	// Characters typed in one frame; '\b' erases one.
+	public static void Type(string text)
+	{
+		Host.typed = text;
 		Frame();
 	}
 

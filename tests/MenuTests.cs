@@ -71,18 +71,14 @@ public class MenuTests : Game
 	public void QuitButtonAndConfirmBoxQuit()
 	{
 		Load(0);
-		Host.click = new Vector2(566, 365);
-		Play.Frame();
+		Play.Click(566, 365);
 		Play.Frame();
 		Assert.Contains("box \"You sure?\"", Host.Screen());
-		Host.click = new Vector2(60, 395);
-		Play.Frame();
+		Play.Click(60, 395);
 		Play.Frame();
 		Assert.DoesNotContain("You sure?", Host.Screen());
-		Host.click = new Vector2(566, 365);
-		Play.Frame();
-		Host.click = new Vector2(60, 425);
-		Play.Frame();
+		Play.Click(566, 365);
+		Play.Click(60, 425);
 		Assert.True(Host.quit);
 		Host.quit = false;
 		Play.Touch(765, 445);
@@ -97,10 +93,8 @@ public class MenuTests : Game
 		Assert.Equal("profile", GameEventManager.currentMenu);
 		Play.Touch(150, 400);
 		Assert.Contains("field \"profile\"", Host.Screen());
-		Host.typed = "\b\b\b\b\b\b\bBagheera the panther";
-		Play.Frame();
-		Host.click = new Vector2(400, 200);
-		Play.Frame();
+		Play.Type("\b\b\b\b\b\b\bBagheera the panther");
+		Play.Click(400, 200);
 		Assert.Equal("Bagheera the", PlayerPrefs.GetString("Player Name1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("profileSelected1"));
 		Assert.False(GameEventManager.isProfileCreated);
