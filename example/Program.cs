@@ -8,8 +8,14 @@ using UnityEngine;
 
 public static class Program
 {
-	public static void Main()
+	// Optional arguments: the screen's width and height in pixels (800 x 480 without them).
+	public static void Main(string[] args)
 	{
+		if (args.Length == 2)
+		{
+			Screen.width = int.Parse(args[0]);
+			Screen.height = int.Parse(args[1]);
+		}
 		Scenes.Register();
 		Host.LoadLevel(0);
 		Run(Console.In);

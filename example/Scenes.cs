@@ -217,6 +217,7 @@ public static class Scenes
 	public static readonly Dictionary<string, string[]> AnimalClips = new Dictionary<string, string[]>
 	{
 		{ "rikki", new[] { "Rikkitikki_idle", "Rikkitikki_hit" } },
+		{ "tabaqui", new[] { "Tabaqui_idle", "Tabaqui_run", "Tabaqui_hit" } },
 		{ "junglebird", new[] { "Junglebird_eating", "Junglebird_flying" } },
 		{ "darzee", new[] { "Darzee_fly", "Darzee_flyaway" } },
 		{ "Blackcobra", new[] { "Blackcobra_idle", "Blackcobra_attack" } },
@@ -225,7 +226,6 @@ public static class Scenes
 		{ "Bullmonkey", new[] { "Bullmonkey_idle", "Bullmonkey_jumping", "Bullmonkey_hit" } },
 		{ "Langur", new[] { "Langur_idleanimonground", "Langur_jumpanimliftright", "Langur_hitanimonground" } },
 		{ "vine_langur", new[] { "Langur_treehanging", "Langur_hit" } },
-		{ "tabaqui", new[] { "Tabaqui_idle", "Tabaqui_run", "Tabaqui_hit" } },
 		{ "ponya", new[] { "Ponya_idle", "Ponya_walk", "Ponya_hit" } },
 		{ "ponya_2", new[] { "Ponya_idle", "Ponya_walk", "Ponya_hit" } },
 	};
@@ -396,8 +396,18 @@ public static class Scenes
 	{
 		var cam = Make("camera", null, hero.transform.position.x + 0.5f, hero.transform.position.y - 1.5f, -30);
 		cam.AddComponent<Camera>();
-		cam.AddComponent<CameraFollow>().target = hero.transform;
-		for (int i = 1; i <= 3; i++) Make("bg" + i, null, 0, 5 * i, 10 * i).tag = "bg" + i;
+		var follow = cam.AddComponent<CameraFollow>();
+		follow.target = hero.transform;
+		// The background layers go with the camera and scroll past it, the farther ones slower.
+		follow.bg1move = 3;
+		follow.bg2move = 2;
+		follow.bg3move = 1;
+		for (int i = 1; i <= 3; i++)
+		{
+			var layer = Make("bg" + i, cam.transform, 0, 5 * i, 30 + 10 * i);
+			layer.tag = "bg" + i;
+			layer.AddComponent<Renderer>();
+		}
 		Sound("levelmusic", "level_music", 120, "music", true).Play();
 		Sound("pausesound", "pause", 2, "pausesound");
 		Sound("scoresound", "score", 2);
@@ -437,7 +447,8 @@ public static class Scenes
 	public static GameObject SherKhan(float x)
 	{
 		var sher = Make("sherkhan", null, x + 15, 0, 5);
-		Clips(sher, "Take 001");
+		Clips(sher, "Take 001").playAutomatically = true;
+		sher.AddComponent<Renderer>();
 		sher.AddComponent<sherkhanruning>();
 		var roar = Make("sherkhansound", null, x, 5);
 		Box(roar, 2, 10, true);
@@ -459,6 +470,7 @@ public static class Scenes
 		mover.speed = 2;
 		var leaf = Make("leaf", null, 90, 5, 0.5f);
 		leaf.transform.rotation = Quaternion.Euler(20, 30, 40);
+		leaf.AddComponent<Renderer>();
 		leaf.AddComponent<ZeroTransform>();
 		var sparks = Make("sparks", null, 25, 1);
 		sparks.AddComponent<ParticleEmitter>();
@@ -466,8 +478,12 @@ public static class Scenes
 		var dust = Make("dust", null, 26, 1);
 		dust.AddComponent<ParticleEmitter>();
 		dust.AddComponent<delay>();
-		Make("trail", hero.transform).AddComponent<Example>().dot = Host.Prefab(Make("dot"));
-		Make("logtop", Make("log", null, 100, 0, 5).transform).AddComponent<check>();
+		var dot = Make("dot");
+		dot.AddComponent<Renderer>();
+		Make("trail", hero.transform).AddComponent<Example>().dot = Host.Prefab(dot);
+		var log = Make("logtop", Make("log", null, 100, 0, 5).transform);
+		Box(log, 1, 10, true);
+		log.AddComponent<check>();
 		Make("footstone", null, 50, 1).AddComponent<Foot>();
 		var bar = Make("bar", null, 100, 6, 5);
 		bar.AddComponent<Renderer>();
@@ -475,6 +491,12 @@ public static class Scenes
 		Make("screenshots").AddComponent<TakeScreenshot>();
 		Make("testco").AddComponent<testCo>();
 		SherKhan(225);
+		// A runner of its own behind the track, clear of the level's triggers.
+		var runner = Make("runner", null, -5, 0, 12);
+		runner.AddComponent<CharacterController>();
+		Clips(runner, "run", "idle", "slide", "fumble", "jumptakeoff", "jumpfloat");
+		runner.AddComponent<Renderer>();
+		runner.AddComponent<Justrun>();
 		var label = Text(GameObject.Find("HUD_Bar").transform, "levelname", 0, 0);
 		label.text = Application.loadedLevelName;
 		var place = label.gameObject.AddComponent<GUITextPositionScale>();

@@ -24,9 +24,13 @@ namespace UnityEngine
 		readonly List<AnimationState> states = new List<AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
+		// The default clip plays by itself when its object starts.
+		public bool playAutomatically;
+		bool started;
 
 		public AnimationState this[string name] { get { return states.FirstOrDefault(s => s.name == name); } }
 		public bool isPlaying { get { return states.Any(s => s.enabled); } }
+		internal IEnumerable<string> Playing { get { return states.Where(s => s.enabled).Select(s => s.name); } }
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
@@ -72,6 +76,8 @@ namespace UnityEngine
 
 		internal void Advance()
 		{
+			if (playAutomatically && !started) Play();
+			started = true;
 			foreach (var s in states.Where(s => s.enabled))
 			{
 				s.time += Time.deltaTime * s.speed;
@@ -92,15 +98,25 @@ namespace UnityEngine
 		public bool isPlaying;
 		float playedFor;
 		public readonly List<AudioClip> oneShots = new List<AudioClip>();
+		// One-shots still sounding, with the time each has left.
+		internal readonly List<(AudioClip clip, float left)> sounding = new List<(AudioClip, float)>();
 
 		public void Play() { isPlaying = clip != null; playedFor = 0; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
+		public void PlayOneShot(AudioClip clip)
+		{
+			oneShots.Add(clip);
+			sounding.Add((clip, clip.length));
+		}
 
+		// Sound runs in real time, paused game or not.
 		internal void Advance()
 		{
+			for (int i = sounding.Count - 1; i >= 0; i--)
+				if (sounding[i].left <= Host.FrameTime + 1e-5f) sounding.RemoveAt(i);
+				else sounding[i] = (sounding[i].clip, sounding[i].left - Host.FrameTime);
 			if (!isPlaying || loop) return;
-			playedFor += Time.deltaTime;
+			playedFor += Host.FrameTime;
 			if (playedFor >= clip.length) isPlaying = false;
 		}
 	}

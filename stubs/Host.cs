@@ -19,7 +19,9 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
-		static int pendingLevel = -1;
+		// An async load ends at the end of the 30th frame after it, as a load takes a while on a phone.
+		public const int LoadFrames = 30;
+		static int pendingLevel = -1, loadFrame;
 		static AsyncOperation pendingOperation;
 		internal static int frame;
 
@@ -63,6 +65,8 @@ namespace UnityEngine
 		public static void LoadLevel(int index)
 		{
 			Unload();
+			pendingLevel = -1;
+			drawn.Clear();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scenes[index].Key;
 			scenes[index].Value();
@@ -80,9 +84,11 @@ namespace UnityEngine
 			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); Camera.visible.Clear(); Physics.inside.Clear();
 		}
 
-		internal static AsyncOperation RequestLoad(int index)
+		// The scene loads at the end of the frame that asks for it, or that many frames after it.
+		internal static AsyncOperation RequestLoad(int index, int frames)
 		{
 			pendingLevel = index;
+			loadFrame = frame + frames;
 			return pendingOperation = new AsyncOperation();
 		}
 		internal static int SceneIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
@@ -131,11 +137,10 @@ namespace UnityEngine
 				else if (o is Component c && c.owner != null) { c.destroyed = true; c.owner.components.Remove(c); }
 			}
 			destroyQueue.Clear();
-			if (pendingLevel >= 0)
+			if (pendingLevel >= 0 && frame < loadFrame) pendingOperation.progress = 1 - (float)(loadFrame - frame) / LoadFrames;
+			else if (pendingLevel >= 0)
 			{
-				int level = pendingLevel;
-				pendingLevel = -1;
-				LoadLevel(level);
+				LoadLevel(pendingLevel);
 				pendingOperation.progress = 1;
 			}
 		}
@@ -238,8 +243,9 @@ namespace UnityEngine
 
 		// --- the screen as text -----------------------------------------------------------------
 
-		/// <summary>What is shown now: the scene, GUI textures and texts, what OnGUI drew, and the
-		/// renderers in the main camera's view. Rects count in screen points from the bottom left.</summary>
+		/// <summary>What is shown and heard now: the scene, GUI textures and texts, playing clips,
+		/// sounds, emitters, what OnGUI drew, and the renderers in the main camera's view. Rects and
+		/// offsets count in screen points from the bottom left.</summary>
 		public static string Screen()
 		{
 			var text = new StringBuilder("scene " + Application.loadedLevel + " " + Application.loadedLevelName + "\n");
@@ -249,12 +255,29 @@ namespace UnityEngine
 				if (tex != null && tex.enabled && tex.texture != null)
 					text.Append("  texture " + tex.texture.name + " " + tex.GetScreenRect() + (tex.color.a < 1 ? " alpha " + tex.color.a : "") + "\n");
 				var label = o.GetComponent<GUIText>();
-				if (label != null && label.enabled) text.Append("  text " + o.name + ": " + label.text + "\n");
+				if (label != null && label.enabled) text.Append("  text " + o.name + ": " + label.text + " at " + Pair(label.pixelOffset, "0") + "\n");
+				var animation = o.GetComponent<Animation>();
+				if (animation != null && animation.isPlaying) text.Append("  clip " + o.name + ": " + string.Join(", ", animation.Playing) + "\n");
+				var audio = o.GetComponent<AudioSource>();
+				if (audio != null)
+					foreach (var clip in audio.sounding.Select(s => s.clip).Prepend(audio.isPlaying ? audio.clip : null).Where(c => c != null))
+						text.Append("  sound " + o.name + ": " + clip.name + " volume " + audio.volume.ToString("0.##") + "\n");
+				var emitter = o.GetComponent<ParticleEmitter>();
+				if (emitter != null && emitter.emit) text.Append("  emitting " + o.name + "\n");
 			}
 			foreach (var d in drawn) text.Append("  gui " + d + "\n");
-			foreach (var r in Camera.visible.Where(r => r.enabled && r.owner.active)) text.Append("  seen " + r.owner.name + " " + r.owner.transform.position + "\n");
+			foreach (var r in objects.Where(o => o.active).SelectMany(o => o.components.OfType<Renderer>()).Where(r => r.enabled && Camera.visible.Contains(r)))
+			{
+				var t = r.owner.transform;
+				text.Append("  seen " + r.owner.name + " " + t.position);
+				if (Math.Abs(t.rotation.w) < 0.99999f) text.Append(" rotation " + t.eulerAngles);
+				foreach (var offset in r.material.offsets) text.Append(" offset " + Pair(offset.Value, "0.00"));
+				text.Append("\n");
+			}
 			return text.ToString();
 		}
+
+		static string Pair(Vector2 v, string format) { return "(" + v.x.ToString(format) + ", " + v.y.ToString(format) + ")"; }
 	}
 
 	public sealed class AsyncOperation

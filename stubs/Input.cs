@@ -52,9 +52,9 @@ namespace UnityEngine
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; }
 
-		public static void LoadLevel(int index) { Host.RequestLoad(index); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Host.RequestLoad(index); }
-		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLoad(Host.SceneIndex(name)); }
+		public static void LoadLevel(int index) { Host.RequestLoad(index, 0); }
+		public static AsyncOperation LoadLevelAsync(int index) { return Host.RequestLoad(index, Host.LoadFrames); }
+		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLoad(Host.SceneIndex(name), Host.LoadFrames); }
 
 		public static void Quit()
 		{

@@ -46,7 +46,8 @@ namespace UnityEngine
 		internal override Vector3 Center { get { return center; } }
 		internal override Vector3 Size { get { return new Vector3(2 * radius, Math.Max(height, 2 * radius), 2 * radius); } }
 
-		// Moves along x, then y, then z, stopping at the face of any solid box in the way.
+		// Moves along x, then y, then z; each step stops at the face of the first solid box in its
+		// way, however long the step.
 		public CollisionFlags Move(Vector3 motion)
 		{
 			if (!Live) return CollisionFlags.None;
@@ -56,20 +57,17 @@ namespace UnityEngine
 			{
 				float step = Get(motion, axis);
 				if (step == 0) continue;
-				var before = (Min, Max);
-				transform.position = Set(transform.position, axis, Get(transform.position, axis) + step);
-				foreach (var other in Physics.Solids().Where(c => c != this))
+				// Boxes across the path, with their gap ahead; one the box already stands deep in (as
+				// after a change of shape) lets it go on.
+				var ahead = Physics.Solids().Where(c => c != this && Physics.Overlap(Set(Min, axis, 0), Set(Max, axis, 1), Set(c.Min, axis, 0), Set(c.Max, axis, 1)))
+					.Select(c => (collider: c, gap: step > 0 ? Get(c.Min, axis) - Get(Max, axis) : Get(Min, axis) - Get(c.Max, axis)))
+					.Where(h => h.gap >= -Physics.Tolerance && h.gap < Math.Abs(step)).ToList();
+				float move = ahead.Count == 0 ? Math.Abs(step) : ahead.Min(h => h.gap);
+				transform.position = Set(transform.position, axis, Get(transform.position, axis) + Math.Sign(step) * move);
+				foreach (var h in ahead.Where(h => h.gap < move + 1e-4f))
 				{
-					if (!Physics.Overlap(Min, Max, other.Min, other.Max)) continue;
-					// Only a box that lay ahead before the step stops it; one it already stood in
-					// (as after a change of shape) lets it go on.
-					float gap = step > 0 ? Get(other.Min, axis) - Get(before.Max, axis) : Get(before.Min, axis) - Get(other.Max, axis);
-					if (gap < -Physics.Tolerance) continue;
-					float face = step > 0 ? Get(other.Min, axis) - Get(Max, axis) : Get(other.Max, axis) - Get(Min, axis);
-					transform.position = Set(transform.position, axis, Get(transform.position, axis) + face);
-					var normal = Set(Vector3.zero, axis, step > 0 ? -1 : 1);
 					flags |= axis == 1 ? (step > 0 ? CollisionFlags.CollidedAbove : CollisionFlags.CollidedBelow) : CollisionFlags.CollidedSides;
-					hits.Add(new ControllerColliderHit { normal = normal, collider = other });
+					hits.Add(new ControllerColliderHit { normal = Set(Vector3.zero, axis, -Math.Sign(step)), collider = h.collider });
 				}
 			}
 			foreach (var hit in hits) Host.Send(owner, "OnControllerColliderHit", hit, true);

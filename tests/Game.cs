@@ -73,6 +73,9 @@ public abstract class Game : IDisposable
 		return condition();
 	}
 
+	// An async load ends within a little over a second.
+	protected static bool Loads(int scene) { return Until(() => Application.loadedLevel == scene, 1.1f); }
+
 	protected static GameObject Hero { get { return GameObject.Find("Mowgli"); } }
 	protected static charController Control { get { return Hero.GetComponent<charController>(); } }
 	protected static GameObject Child(string parent, string path) { return GameObject.Find(parent).transform.Find(path).gameObject; }

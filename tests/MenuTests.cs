@@ -44,9 +44,9 @@ public class MenuTests : Game
 		Play.Touch(640, 250);
 		Assert.False(Host.quit);
 		Play.Touch(160, 170);
-		Assert.Equal(3, Application.loadedLevel);
+		Assert.True(Loads(3));
 		Back();
-		Assert.Equal(0, Application.loadedLevel);
+		Assert.True(Loads(0));
 		Back();
 		Play.Touch(480, 250);
 		Assert.True(Host.quit);
@@ -98,7 +98,7 @@ public class MenuTests : Game
 		Assert.Equal("Bagheera the", PlayerPrefs.GetString("Player Name1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("profileSelected1"));
 		Assert.False(GameEventManager.isProfileCreated);
-		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Loads(1));
 	}
 
 	[Fact]
@@ -123,7 +123,7 @@ public class MenuTests : Game
 		Load(0);
 		Play.Touch(160, 330);
 		Play.Touch(560, 410);
-		Assert.Equal(0, Application.loadedLevel);
+		Assert.False(Loads(1));
 		Play.Touch(700, 290);
 		Assert.False(PlayerPrefs.HasKey("Player Name2"));
 		Assert.False(PlayerPrefs.HasKey("p2levelData1"));
@@ -132,7 +132,7 @@ public class MenuTests : Game
 		Assert.True(GameObject.Find("profileclick2").guiTexture.enabled);
 		PlayerPrefs.SetString("Player Name3", "Hathi");
 		Play.Touch(560, 170);
-		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Loads(1));
 		Assert.Equal(1, PlayerPrefs.GetInt("profileSelected3"));
 		Assert.True(GameEventManager.isProfileCreated);
 	}
@@ -159,15 +159,14 @@ public class MenuTests : Game
 		PlayerPrefs.SetInt("profileSelected1", 1);
 		Load(0);
 		Play.Touch(160, 410);
-		Assert.Equal(1, Application.loadedLevel);
-		Play.Frame();
+		Assert.True(Loads(1));
 		Play.Touch(400, 250);
 		Assert.Equal(2, GameEventManager.currentLevel);
-		Assert.Equal(5, Application.loadedLevel);
+		Assert.True(Loads(5));
 	}
 
 	[Fact]
-	public void LevelTapsSkipLockedLevelsAndDragsAndGoToTheIntroWithoutAProfile()
+	public void LevelTapsSkipLockedLevelsAndDrags()
 	{
 		GameEventManager.isProfileCreated = true;
 		GameEventManager.music = false;
@@ -175,18 +174,15 @@ public class MenuTests : Game
 		Assert.Equal(0, GameObject.Find("menuaudio").audio.volume);
 		Play.Touch(620, 250);
 		Play.Swipe(170, 250, 190, 260);
+		Play.Wait(1);
 		Assert.Equal(1, Application.loadedLevel);
-		GameEventManager.isProfileCreated = false;
-		Play.Touch(400, 250);
-		Assert.Equal(2, Application.loadedLevel);
 	}
 
 	[Fact]
-	public void IntroPlaysThenLevelOneAndLoadingBlinksWithARunningMowgli()
+	public void WithoutAProfileALevelTapShowsTheLoadingThenTheIntroThenLevelOne()
 	{
-		Load(2);
-		Assert.True(Until(() => Application.loadedLevel == 4, 3.5f));
-		Child("loading", "loading").SetActiveRecursively(true);
+		Load(1);
+		Play.Touch(400, 250);
 		Play.Wait(0.1f);
 		Assert.Null(GameObject.Find("dot1"));
 		Play.Wait(0.35f);
@@ -194,8 +190,9 @@ public class MenuTests : Game
 		Assert.Null(GameObject.Find("dot3"));
 		var runner = GameObject.Find("loadingmowgli");
 		Assert.Equal(WrapMode.Loop, runner.animation["run"].wrapMode);
-		Play.Wait(1.5f);
 		Assert.True(Playing(runner, "run"));
+		Assert.True(Loads(2));
+		Assert.True(Until(() => Application.loadedLevel == 4, 3.5f));
 	}
 
 	[Fact]
@@ -212,6 +209,6 @@ public class MenuTests : Game
 		Assert.InRange(tabs.position.x, -2.54f, -0.01f);
 		Assert.Contains("left swipe", output.ToString());
 		Back();
-		Assert.Equal(0, Application.loadedLevel);
+		Assert.True(Loads(0));
 	}
 }

@@ -109,12 +109,12 @@ public class PlayTests : Game
 		UnityEngine.Object.Instantiate(Control.scorePrefab);
 		Play.Frame();
 		Play.Touch(600, 70);
-		Assert.Equal(48, Application.loadedLevel);
+		Assert.True(Loads(48));
 		Assert.Equal(45, GameEventManager.currentLevel);
 		UnityEngine.Object.Instantiate(Control.scorePrefab);
 		Play.Frame();
 		Play.Touch(600, 70);
-		Play.Wait(0.2f);
+		Play.Wait(1.1f);
 		Assert.Equal(48, Application.loadedLevel);
 		Assert.Equal(45, GameEventManager.currentLevel);
 	}
@@ -240,13 +240,12 @@ public class PlayTests : Game
 		Play.Key(KeyCode.Escape);
 		var hero = Hero;
 		Play.Touch(400, 230);
-		Assert.Equal(5, Application.loadedLevel);
-		Assert.NotSame(hero, Hero);
+		Assert.True(Until(() => Hero != hero, 1.1f));
 		Assert.Equal(1, Time.timeScale);
 		Play.Wait(0.3f);
 		Play.Key(KeyCode.Escape);
 		Play.Touch(400, 150);
-		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Loads(1));
 		Assert.Equal(1, Time.timeScale);
 	}
 
@@ -294,6 +293,9 @@ public class PlayTests : Game
 			Play.Frame();
 			Assert.False(animal.collider.enabled);
 			Assert.True(Until(() => X > animal.transform.position.x + 3, 2));
+			// Its fall speed grows all the while; the ground still holds it.
+			Play.Wait(10);
+			Assert.InRange(animal.transform.position.y, -0.01f, 0.01f);
 		}
 	}
 
@@ -301,8 +303,10 @@ public class PlayTests : Game
 	public void SherKhanLoopsHisRunAndRoarsAsTheHeroPasses()
 	{
 		Stage(() => Scenes.SherKhan(15));
-		Assert.Equal(WrapMode.Loop, GameObject.Find("sherkhan").animation["Take 001"].wrapMode);
+		var sher = GameObject.Find("sherkhan");
+		Assert.Equal(WrapMode.Loop, sher.animation["Take 001"].wrapMode);
 		Assert.True(Until(() => GameObject.Find("sherkhansound").audio.oneShots.Count == 1, 2));
+		Assert.True(Playing(sher, "Take 001"));
 	}
 
 	static void CatchTheVine()
@@ -408,17 +412,18 @@ public class PlayTests : Game
 	}
 
 	[Fact]
-	public void GuiPlacesScaleFromTheLayoutToTheScreen()
+	public void GuiPlacesScaleFromTheLayoutToTheScreenAndTheCameraTakesItsShape()
 	{
-		Screen.width = 1600;
-		Screen.height = 960;
+		Screen.width = 1280;
+		Screen.height = 720;
 		GameEventManager.isProfileCreated = true;
 		Load(4);
 		Play.Frame();
 		var head = GameObject.Find("hudmowgli").guiTexture.pixelInset;
-		Assert.Equal(new[] { 870f, 60, 60 }, new[] { head.y, head.width, head.height });
+		Assert.Equal(new[] { 652.5f, 48, 45 }, new[] { head.y, head.width, head.height });
 		var label = GameObject.Find("levelname").guiText.pixelOffset;
-		Assert.Equal(new[] { 1240f, 880 }, new[] { label.x, label.y });
+		Assert.Equal(new[] { 992f, 660 }, new[] { label.x, label.y });
+		Assert.Equal(38, GameObject.Find("camera").camera.fieldOfView);
 	}
 
 	[Fact]
