@@ -153,7 +153,9 @@ public static class Scenes
 		Picture(Hidden(Make("creditspage", Make("credits").transform)), "jb_credits", 300, 100, 400, 300);
 		Loading();
 		Sound("clicksound", "click", 0.2f);
-		Sound("menumusic", "menu_music", 60, "music", true).gameObject.AddComponent<Menuaudios>();
+		var music = Sound("menumusic", "menu_music", 60, "music", true);
+		music.Play();
+		music.gameObject.AddComponent<Menuaudios>();
 
 		var quit = Make("quit");
 		Picture(quit, "jb_exit", 740, 420, 50, 50);
