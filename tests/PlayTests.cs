@@ -398,6 +398,9 @@ public class PlayTests : Game
 		Play.Wait(1);
 		Assert.True(GameObject.Find("sheet").renderer.material.offsets.ContainsKey("_MainTex"));
 		Assert.InRange(GameObject.Find("platform").transform.position.y, 7, 9.5f);
+		var runner = GameObject.Find("runner");
+		Assert.InRange(runner.transform.position.x, 9.5f, 10.5f);
+		Assert.True(Playing(runner, "run"));
 		var leaf = GameObject.Find("leaf").transform.eulerAngles;
 		Assert.Equal(new Vector3(0, 0, 40), new Vector3((float)Math.Round(leaf.x) % 360, (float)Math.Round(leaf.y) % 360, (float)Math.Round(leaf.z)));
 		Assert.False(GameObject.Find("sparks").particleEmitter.emit);
