@@ -1,5 +1,6 @@
 // Stand-in for Unity's Animation and AudioSource: no skinning and no sound device, only the state
 // of each clip that the scripts read (playing, time, layer, wrap mode).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -98,23 +99,21 @@ namespace UnityEngine
 		public bool isPlaying;
 		float playedFor;
 		public readonly List<AudioClip> oneShots = new List<AudioClip>();
-		// One-shots still sounding, with the time each has left.
-		internal readonly List<(AudioClip clip, float left)> sounding = new List<(AudioClip, float)>();
+		// One-shots still sounding, with the frame each ends at.
+		internal readonly List<(AudioClip clip, int until)> sounding = new List<(AudioClip, int)>();
 
 		public void Play() { isPlaying = clip != null; playedFor = 0; }
 		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip)
 		{
 			oneShots.Add(clip);
-			sounding.Add((clip, clip.length));
+			sounding.Add((clip, Host.frame + (int)Math.Round(clip.length / Host.FrameTime)));
 		}
 
 		// Sound runs in real time, paused game or not.
 		internal void Advance()
 		{
-			for (int i = sounding.Count - 1; i >= 0; i--)
-				if (sounding[i].left <= Host.FrameTime + 1e-5f) sounding.RemoveAt(i);
-				else sounding[i] = (sounding[i].clip, sounding[i].left - Host.FrameTime);
+			sounding.RemoveAll(s => s.until <= Host.frame);
 			if (!isPlaying || loop) return;
 			playedFor += Host.FrameTime;
 			if (playedFor >= clip.length) isPlaying = false;

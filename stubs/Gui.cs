@@ -135,7 +135,7 @@ namespace UnityEngine
 		internal static void Visibility()
 		{
 			var cam = main;
-			foreach (var r in Host.objects.Where(o => o.active).SelectMany(o => o.components.OfType<Renderer>()).ToList())
+			foreach (var r in Host.Active<Renderer>())
 			{
 				bool seen = cam != null && r.enabled && cam.InView(r.owner.transform.position, out _);
 				if (seen && visible.Add(r)) Host.Send(r.owner, "OnBecameVisible", null, false);

@@ -70,7 +70,7 @@ namespace UnityEngine
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scenes[index].Key;
 			scenes[index].Value();
-			foreach (var b in Behaviours()) Send(b, "OnLevelWasLoaded", index, true);
+			foreach (var b in Active<MonoBehaviour>()) Send(b, "OnLevelWasLoaded", index, true);
 		}
 
 		// Every scene object is destroyed; static fields are kept.
@@ -93,9 +93,10 @@ namespace UnityEngine
 		}
 		internal static int SceneIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
 
-		static List<MonoBehaviour> Behaviours()
+		// The components of type T on active objects, in creation order.
+		internal static List<T> Active<T>()
 		{
-			return objects.Where(o => o.active).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			return objects.Where(o => o.active).SelectMany(o => o.components.OfType<T>()).ToList();
 		}
 		static bool Live(MonoBehaviour b) { return !b.destroyed && b.owner.active && !b.owner.destroyed; }
 
@@ -105,8 +106,8 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (var b in Behaviours()) if (!b.awoken) { b.awoken = true; Send(b, "Awake", null, false); }
-			foreach (var b in Behaviours())
+			foreach (var b in Active<MonoBehaviour>()) if (!b.awoken) { b.awoken = true; Send(b, "Awake", null, false); }
+			foreach (var b in Active<MonoBehaviour>())
 				if (!b.started && b.enabled && Live(b))
 				{
 					b.started = true;
@@ -115,8 +116,8 @@ namespace UnityEngine
 				}
 			if (click.HasValue) Physics.MouseDown(click.Value);
 			foreach (var name in new[] { "FixedUpdate", "Update" })
-				foreach (var b in Behaviours()) if (b.started && b.enabled && Live(b)) Send(b, name, null, false);
-			foreach (var c in objects.Where(o => o.active).SelectMany(o => o.components).ToList())
+				foreach (var b in Active<MonoBehaviour>()) if (b.started && b.enabled && Live(b)) Send(b, name, null, false);
+			foreach (var c in Active<Component>())
 			{
 				(c as Animation)?.Advance();
 				(c as AudioSource)?.Advance();
@@ -125,7 +126,7 @@ namespace UnityEngine
 			Physics.Triggers();
 			Camera.Visibility();
 			drawn.Clear();
-			foreach (var b in Behaviours()) if (b.started && b.enabled && Live(b)) Send(b, "OnGUI", null, false);
+			foreach (var b in Active<MonoBehaviour>()) if (b.started && b.enabled && Live(b)) Send(b, "OnGUI", null, false);
 			EndFrame();
 		}
 
@@ -137,8 +138,9 @@ namespace UnityEngine
 				else if (o is Component c && c.owner != null) { c.destroyed = true; c.owner.components.Remove(c); }
 			}
 			destroyQueue.Clear();
-			if (pendingLevel >= 0 && frame < loadFrame) pendingOperation.progress = 1 - (float)(loadFrame - frame) / LoadFrames;
-			else if (pendingLevel >= 0)
+			if (pendingLevel < 0) return;
+			if (frame < loadFrame) pendingOperation.progress = 1 - (float)(loadFrame - frame) / LoadFrames;
+			else
 			{
 				LoadLevel(pendingLevel);
 				pendingOperation.progress = 1;
@@ -266,7 +268,7 @@ namespace UnityEngine
 				if (emitter != null && emitter.emit) text.Append("  emitting " + o.name + "\n");
 			}
 			foreach (var d in drawn) text.Append("  gui " + d + "\n");
-			foreach (var r in objects.Where(o => o.active).SelectMany(o => o.components.OfType<Renderer>()).Where(r => r.enabled && Camera.visible.Contains(r)))
+			foreach (var r in Active<Renderer>().Where(r => r.enabled && Camera.visible.Contains(r)))
 			{
 				var t = r.owner.transform;
 				text.Append("  seen " + r.owner.name + " " + t.position);

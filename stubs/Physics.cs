@@ -107,7 +107,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> Live()
 		{
-			return Host.objects.Where(o => o.active).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.Live).ToList();
+			return Host.Active<Collider>().Where(c => c.Live).ToList();
 		}
 		internal static IEnumerable<Collider> Solids() { return Live().Where(c => !c.isTrigger); }
 
