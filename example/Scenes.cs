@@ -343,7 +343,7 @@ public static class Scenes
 	{
 		var root = Make(kind, null, x);
 		root.tag = kind;
-		Clips(root, AnimalClips[kind]);
+		Clips(root, AnimalClips[kind]).playAutomatically = true;
 		root.AddComponent<AnimLauncher>();
 		if (kind == "tabaqui" || kind.StartsWith("ponya"))
 		{

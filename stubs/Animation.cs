@@ -103,7 +103,8 @@ namespace UnityEngine
 		internal readonly List<(AudioClip clip, int until)> sounding = new List<(AudioClip, int)>();
 
 		public void Play() { isPlaying = clip != null; playedFor = 0; }
-		public void Stop() { isPlaying = false; }
+		// Ends the clip and every one-shot of this source.
+		public void Stop() { isPlaying = false; sounding.Clear(); }
 		public void PlayOneShot(AudioClip clip)
 		{
 			oneShots.Add(clip);

@@ -209,6 +209,7 @@ public class PlayTests : Game
 		Assert.NotNull(GameObject.FindWithTag("pausemenu"));
 		Assert.Null(GameObject.Find("eresume"));
 		Assert.Single(GameObject.Find("pausesound").audio.oneShots);
+		Assert.Contains("sound pausesound: pause", Host.Screen());
 		Assert.Equal(0, GameObject.Find("hit").audio.volume);
 		float x = X;
 		Play.Wait(1);
@@ -216,6 +217,7 @@ public class PlayTests : Game
 		Play.Key(KeyCode.Escape);
 		Assert.Null(GameObject.FindWithTag("pausemenu"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain("sound pausesound", Host.Screen());
 		Play.Wait(0.2f);
 		Assert.True(X > x);
 		Assert.Equal(1, GameObject.Find("hit").audio.volume);
@@ -260,7 +262,7 @@ public class PlayTests : Game
 	[InlineData("Bullmonkey", "Bullmonkey_idle", "Bullmonkey_jumping", "Bullmonkey_hit")]
 	[InlineData("Langur", "Langur_idleanimonground", "Langur_jumpanimliftright", "Langur_hitanimonground")]
 	[InlineData("vine_langur", "Langur_treehanging", null, "Langur_hit")]
-	[InlineData("tabaqui", null, "Tabaqui_run", "Tabaqui_hit")]
+	[InlineData("tabaqui", "Tabaqui_idle", "Tabaqui_run", "Tabaqui_hit")]
 	[InlineData("ponya", "Ponya_walk", null, "Ponya_hit")]
 	[InlineData("ponya_2", "Ponya_idle", null, "Ponya_hit")]
 	public void AnimalsWakeInViewReactAtTheirTriggerAndHitTheHero(string kind, string idle, string reaction, string hit)
@@ -270,7 +272,6 @@ public class PlayTests : Game
 		var body = animal.transform.Find("hit").gameObject;
 		Play.Wait(0.3f);
 		Assert.False(animal.GetComponent<AnimLauncher>().enabled);
-		Assert.False(animal.animation.isPlaying);
 		Assert.True(Until(() => body.renderer.isVisible, 3));
 		Assert.Equal(kind + "_visiblesound", body.audio.clip.name);
 		Assert.True(body.audio.isPlaying);
