@@ -76,11 +76,7 @@ namespace UnityEngine
 		// Every scene object is destroyed; static fields are kept.
 		static void Unload()
 		{
-			foreach (var o in objects)
-			{
-				o.destroyed = true;
-				foreach (var c in o.components) c.destroyed = true;
-			}
+			foreach (var o in objects.ToList()) Gone(o);
 			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); Camera.visible.Clear(); Physics.inside.Clear();
 		}
 
@@ -135,7 +131,7 @@ namespace UnityEngine
 			foreach (var o in destroyQueue.ToList())
 			{
 				if (o is GameObject go) DestroyObject(go);
-				else if (o is Component c && c.owner != null) { c.destroyed = true; c.owner.components.Remove(c); }
+				else if (o is Component c && c.owner != null) { Gone(c); c.owner.components.Remove(c); }
 			}
 			destroyQueue.Clear();
 			if (pendingLevel < 0) return;
@@ -151,10 +147,21 @@ namespace UnityEngine
 		{
 			if (go.destroyed) return;
 			foreach (var child in go.transform.children.ToList()) DestroyObject(child.gameObject);
-			go.destroyed = true;
-			foreach (var c in go.components) c.destroyed = true;
+			Gone(go);
 			if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 			objects.Remove(go);
+		}
+
+		// A script that has awoken gets OnDestroy as it goes, alone or with its object.
+		static void Gone(GameObject go)
+		{
+			foreach (var c in go.components.ToList()) Gone(c);
+			go.destroyed = true;
+		}
+		static void Gone(Component c)
+		{
+			if (c is MonoBehaviour b && b.awoken && !b.destroyed) Send(b, "OnDestroy", null, false);
+			c.destroyed = true;
 		}
 
 		// --- messages -------------------------------------------------------------------------

@@ -203,6 +203,8 @@ public class PlayTests : Game
 	public void BackPausesWithTheMenuAndBackAgainResumes()
 	{
 		Stage(() => Scenes.Animal("rikki", 200));
+		// Loaded afresh: the first copy's scripts are gone and no longer answer the pause.
+		Load(StageScene);
 		Play.Wait(0.5f);
 		Play.Key(KeyCode.Escape);
 		Assert.Equal(0, Time.timeScale);

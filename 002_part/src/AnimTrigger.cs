@@ -30,6 +30,11 @@ public class AnimTrigger : MonoBehaviour {
 		rParent.GetComponentInChildren<AnimLauncher>().setDisable();
 		player = GameObject.FindWithTag("Player");
 	}
+
+	void OnDestroy () {
+		GameEventManager.DecreaseLife -= new GameEventManager.GameEvent(DecreaseLife);
+		GameEventManager.LifeEnd -= new GameEventManager.GameEvent(LifeEnd);
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -12,6 +12,11 @@ public class Animalsounds : MonoBehaviour {
 		GameEventManager.GamePause += new GameEventManager.GameEvent(GamePause);
 		GameEventManager.GameResume += new GameEventManager.GameEvent(GameResume);
 	}
+
+	void OnDestroy () {
+		GameEventManager.GamePause -= new GameEventManager.GameEvent(GamePause);
+		GameEventManager.GameResume -= new GameEventManager.GameEvent(GameResume);
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -51,6 +51,15 @@ public class CameraFollow : MonoBehaviour {
 		}
 		
 	}
+
+	void OnDestroy () {
+		GameEventManager.FallOff -= new GameEventManager.GameEvent(FallOff);
+		GameEventManager.GamePause -= new GameEventManager.GameEvent(GamePause);
+		GameEventManager.GameResume -= new GameEventManager.GameEvent(GameResume);
+		GameEventManager.InstructPause -= new GameEventManager.GameEvent(InstructPause);
+		GameEventManager.InstructResume -= new GameEventManager.GameEvent(InstructResume);
+		GameEventManager.LifeEnd -= new GameEventManager.GameEvent(LifeEnd);
+	}
 	
 	// Update is called once per frame
 	void Update () {

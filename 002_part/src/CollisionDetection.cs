@@ -18,6 +18,11 @@ public class CollisionDetection : MonoBehaviour {
 		GameEventManager.DecreaseLife += DecreaseLife;
 		GameEventManager.LifeEnd += LifeEnd;	
 	}
+
+	void OnDestroy () {
+		GameEventManager.DecreaseLife -= DecreaseLife;
+		GameEventManager.LifeEnd -= LifeEnd;
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -8,6 +8,11 @@ public class DeathManager : MonoBehaviour {
 		GameEventManager.FallOff += FallOff;
 		GameEventManager.LifeEnd += LifeEnd;
 	}
+
+	void OnDestroy () {
+		GameEventManager.FallOff -= FallOff;
+		GameEventManager.LifeEnd -= LifeEnd;
+	}
 	
 	// Update is called once per frame
 	void Update () {

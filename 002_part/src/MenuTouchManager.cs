@@ -65,12 +65,18 @@ public class MenuTouchManager : MonoBehaviour {
 
 		AdvertisementHandler.LicenceCheck();
 
-		// Each copy subscribes on Start and never unsubscribes, so handlers from earlier scenes
-		// stay on the static events.
 		GameEventManager.GameResume += GameResume;
 		GameEventManager.GameEnd += GameEnd;
 		GameEventManager.GameRestart += GameRestart;
 		GameEventManager.LifeEnd += LifeEnd;
+	}
+
+	void OnDestroy ()
+	{
+		GameEventManager.GameResume -= GameResume;
+		GameEventManager.GameEnd -= GameEnd;
+		GameEventManager.GameRestart -= GameRestart;
+		GameEventManager.LifeEnd -= LifeEnd;
 	}
 	
 	

@@ -14,6 +14,12 @@ public class PlatformEnd : MonoBehaviour
 		GameEventManager.FallOff  += FallOff;
 		GameEventManager.GameEnd  += GameEnd;
 	}
+
+    void OnDestroy()
+	{
+		GameEventManager.FallOff -= FallOff;
+		GameEventManager.GameEnd -= GameEnd;
+	}
 	
     void Update() 
 	{

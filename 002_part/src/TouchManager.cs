@@ -27,6 +27,12 @@ public class TouchManager: MonoBehaviour
 		GameEventManager.GameStart   += GameStart;
         touchCount = 0;
     }
+
+	void OnDestroy()
+	{
+		GameEventManager.GameRestart -= GameRestart;
+		GameEventManager.GameStart -= GameStart;
+	}
 	
 	public void Update()
 	{

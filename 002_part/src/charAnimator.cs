@@ -80,6 +80,14 @@ public class charAnimator : MonoBehaviour
        // Nothing plays until one of the apply methods is called.
        animation.Stop();
     }
+
+    void OnDestroy()
+    {
+		GameEventManager.CollisionEvent -= CollisionEvent;
+		GameEventManager.LifeEnd -= LifeEnd;
+		GameEventManager.InstructPause -= InstructPause;
+		GameEventManager.InstructResume -= InstructResume;
+    }
 	
 	void Awake()
 	{

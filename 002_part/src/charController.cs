@@ -193,6 +193,15 @@ public class charController : MonoBehaviour {
 		// positions that must exist by then.
 		GameEventManager.TriggerGameStart();
 	}
+
+	private void OnDestroy () {
+		GameEventManager.GameStart -= new GameEventManager.GameEvent (GameStart);
+		GameEventManager.GamePause -= new GameEventManager.GameEvent (GamePause);
+		GameEventManager.GameResume -= new GameEventManager.GameEvent (GameResume);
+		GameEventManager.LifeEnd -= new GameEventManager.GameEvent (LifeEnd);
+		GameEventManager.GameEnd -= new GameEventManager.GameEvent (GameEnd);
+		GameEventManager.GameRestart -= new GameEventManager.GameEvent (GameRestart);
+	}
 	
 	
 	private void Awake()

@@ -10,6 +10,10 @@ public class selfDestroyer : MonoBehaviour {
         GameEventManager.GameResume += GameResume;
 
 	}
+	void OnDestroy () {
+        GameEventManager.GameRestart -= GameRestart;
+        GameEventManager.GameResume -= GameResume;
+	}
     void GameResume()
     {
         try
