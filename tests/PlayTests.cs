@@ -23,6 +23,10 @@ public class PlayTests : Game
 		Assert.InRange(X - x, 14.5f, 15.5f);
 		Assert.InRange(Camera.transform.position.x - cam, 10, 20);
 		Assert.NotEqual(bg, GameObject.Find("bg1").transform.position.x);
+		// Settled, the camera keeps pace with the hero: the layers' damping leaves the camera's alone.
+		float lead = Camera.transform.position.x - X;
+		Play.Frame();
+		Assert.Equal(lead, Camera.transform.position.x - X, 3);
 		Assert.True(GameObject.Find("hudmowgli").GetComponent<GUIPositionScale>().posX > head);
 		Assert.Equal(0.75f, GameObject.FindWithTag("music").audio.volume);
 	}

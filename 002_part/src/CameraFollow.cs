@@ -13,6 +13,7 @@ public class CameraFollow : MonoBehaviour {
 	public float smoothTime = .3f;
 	public float bg1move,bg2move,bg3move,movspeed = .3f;
 	float speed1,speed2,speed3;
+	float[] bg1Velocity,bg2Velocity,bg3Velocity;
 	[System.NonSerialized]
 	public float dist;
 	bool falloff = false;
@@ -36,6 +37,9 @@ public class CameraFollow : MonoBehaviour {
 		bg1 = GameObject.FindGameObjectsWithTag("bg1");
 		bg2 = GameObject.FindGameObjectsWithTag("bg2");
 		bg3 = GameObject.FindGameObjectsWithTag("bg3");
+		bg1Velocity = new float[bg1.Length];
+		bg2Velocity = new float[bg2.Length];
+		bg3Velocity = new float[bg3.Length];
 		
 		// Start offsets are added after smoothing, so the camera keeps its initial relative
 		// position, with 1.5 extra height.
@@ -87,8 +91,8 @@ public class CameraFollow : MonoBehaviour {
 		for (int b = 0; b < GameObject.FindGameObjectsWithTag("bg1").Length; b++){
 			try{
 			
-			// The layers share xVelocity with the camera, so their damping affects each other.
-			float posx = Mathf.SmoothDamp(bg1[b].transform.position.x ,bg1[b].transform.position.x - speed1 * Time.deltaTime, ref xVelocity, smoothTime);
+			// Each layer object keeps its own damping velocity, apart from the camera's.
+			float posx = Mathf.SmoothDamp(bg1[b].transform.position.x ,bg1[b].transform.position.x - speed1 * Time.deltaTime, ref bg1Velocity[b], smoothTime);
 			
 			bg1[b].transform.position = new Vector3(posx,bg1[b].transform.position.y,bg1[b].transform.position.z);
 			}catch{
@@ -97,7 +101,7 @@ public class CameraFollow : MonoBehaviour {
 		
 		for (int b = 0; b < GameObject.FindGameObjectsWithTag("bg2").Length; b++){
 			try{
-			float posx = Mathf.SmoothDamp(bg2[b].transform.position.x ,bg2[b].transform.position.x - speed2 * Time.deltaTime, ref xVelocity, smoothTime);
+			float posx = Mathf.SmoothDamp(bg2[b].transform.position.x ,bg2[b].transform.position.x - speed2 * Time.deltaTime, ref bg2Velocity[b], smoothTime);
 			
 			bg2[b].transform.position = new Vector3(posx,bg2[b].transform.position.y,bg2[b].transform.position.z);
 			}catch{
@@ -106,7 +110,7 @@ public class CameraFollow : MonoBehaviour {
 		
 		for (int b = 0; b < GameObject.FindGameObjectsWithTag("bg3").Length; b++){
 			try{
-			float posx = Mathf.SmoothDamp(bg3[b].transform.position.x ,bg3[b].transform.position.x - speed3 * Time.deltaTime, ref xVelocity, smoothTime);
+			float posx = Mathf.SmoothDamp(bg3[b].transform.position.x ,bg3[b].transform.position.x - speed3 * Time.deltaTime, ref bg3Velocity[b], smoothTime);
 			
 			bg3[b].transform.position = new Vector3(posx,bg3[b].transform.position.y,bg3[b].transform.position.z);
 			}catch{
