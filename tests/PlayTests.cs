@@ -27,6 +27,8 @@ public class PlayTests : Game
 		float lead = Camera.transform.position.x - X;
 		Play.Frame();
 		Assert.Equal(lead, Camera.transform.position.x - X, 3);
+		// The run's start made one footstep with its dust; running on makes no more.
+		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), o => o.name == "vfx_dustfoot");
 		Assert.True(GameObject.Find("hudmowgli").GetComponent<GUIPositionScale>().posX > head);
 		Assert.Equal(0.75f, GameObject.FindWithTag("music").audio.volume);
 	}

@@ -141,6 +141,7 @@ public class charController : MonoBehaviour {
 	
 	private float addstime ;
 	private GameObject players ;
+	private bool running ;
 	
 	/// <summary>
 	/// Ads are enabled and the ad timer restarted before anything else, so the first show or hide
@@ -339,6 +340,8 @@ public class charController : MonoBehaviour {
 						} else {
 							SendMessage("applyMovement", SendMessageOptions.DontRequireReceiver);
 						}
+					} else {
+						running = false ;
 					}
 					
 					if(wallhit){
@@ -376,6 +379,7 @@ public class charController : MonoBehaviour {
 						}
 					}
 				}else{
+					running = false ;
 					if(swinging) {
 						applyswing = false ;
 						// Jumping off a vine unparents the player from the vine, straightens the
@@ -670,8 +674,12 @@ public class charController : MonoBehaviour {
 	private void applyMovement() {
 		rockhit = false ;
 		
-		playsound(footsteps);
-		GameObject foodtstep = (GameObject) Instantiate(vfx_dustfoot, transform.position, Quaternion.identity);
+		// The footstep and its dust start a run; while it goes on, only the speed is kept.
+		if(!running) {
+			playsound(footsteps);
+			GameObject foodtstep = (GameObject) Instantiate(vfx_dustfoot, transform.position, Quaternion.identity);
+		}
+		running = true ;
 		// Landing and running again clears the side-fruit flag set in OnControllerColliderHit.
 		sideCollectablesHit = false ;
 		applySpeed(runSpeed);
