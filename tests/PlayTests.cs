@@ -89,12 +89,16 @@ public class PlayTests : Game
 	}
 
 	[Theory]
-	[InlineData(1, 0, 3, "G", "gold")]
-	[InlineData(1, 2, 0, "S", "silver")]
-	[InlineData(0, 0, 2, "B", "bronze")]
-	public void MedalsFollowTheScoreAgainstTheBest(int fruits, int jewels, int lives, string medal, string trophy)
+	[InlineData(1, 0, 3, "", "G", "gold")]
+	[InlineData(1, 2, 0, "", "S", "silver")]
+	[InlineData(0, 0, 2, "", "B", "bronze")]
+	[InlineData(1, 2, 0, "G", "G", "silver")]
+	[InlineData(0, 0, 2, "S", "S", "bronze")]
+	public void MedalsFollowTheScoreAgainstTheBest(int fruits, int jewels, int lives, string kept, string medal, string trophy)
 	{
 		PlayerPrefs.SetInt("profileSelected1", 1);
+		PlayerPrefs.SetInt("levelsPlayed1", 2);
+		PlayerPrefs.SetString("p1levelData1", kept);
 		Stage(() => Scenes.Fruit(300, 2));
 		GameEventManager.collectablesScore = fruits;
 		GameEventManager.jewelScore = jewels;

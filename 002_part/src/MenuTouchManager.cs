@@ -728,13 +728,15 @@ public class MenuTouchManager : MonoBehaviour {
 			
 			int levelPlayed = playerpref.getLevelsPlayed(profile);
 			
+			string medal = playerpref.getLevelMedal(profile,GameEventManager.currentLevel);
+			
 			// Thresholds use integer maths: with maxscore 200, gold needs 190 and silver 150, and
-			// any lower score still earns bronze.
+			// any lower score still earns bronze. A better medal kept from an earlier run stays.
 			if(GameEventManager.gameScore >= GameEventManager.maxscore*95/100)
 				playerpref.setLevelMedal(profile,"G",GameEventManager.currentLevel);
-			else if(GameEventManager.gameScore >= GameEventManager.maxscore*75/100)
+			else if(GameEventManager.gameScore >= GameEventManager.maxscore*75/100 && medal != "G")
 				playerpref.setLevelMedal(profile,"S",GameEventManager.currentLevel);
-			else 
+			else if(medal != "G" && medal != "S")
 				playerpref.setLevelMedal(profile,"B",GameEventManager.currentLevel);
 			
 			
