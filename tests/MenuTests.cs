@@ -201,8 +201,10 @@ public class MenuTests : Game
 		Load(3);
 		var text = GameObject.Find("textpart").transform;
 		var tabs = GameObject.Find("tabpart").transform;
+		var pictures = GameObject.Find("picturepart").transform;
 		Play.Swipe(400, 100, 400, 300);
 		Assert.InRange(text.position.y, 0.3f, 0.5f);
+		Assert.Equal(200 * 0.05f, pictures.position.y, 3);
 		Play.Swipe(400, 300, 400, 500);
 		Assert.InRange(text.position.y, 0.7f, 0.99f);
 		Play.Swipe(600, 240, 400, 240);

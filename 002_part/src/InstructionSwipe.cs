@@ -20,8 +20,8 @@ public class InstructionSwipe : MonoBehaviour {
 								Vector2 touchDeltaPosition = Input.GetTouch (0).deltaPosition;
 						
 								// Only the vertical drag moves the parent, scaled by 0.05 per
-								// pixel; the y is replaced, not accumulated.
-								swipeCal.y= touchDeltaPosition.y* swipeSpeed;
+								// pixel and added up over the drag.
+								swipeCal.y+= touchDeltaPosition.y* swipeSpeed;
 								transform.parent.transform.position= swipeCal;
 						}
 
