@@ -25,7 +25,7 @@ public class instructionscroll : MonoBehaviour
 		this.myGUITexture = (GUITexture)base.gameObject.GetComponent("GUITexture");
 	}
 
-	public virtual void FixedUpdate()
+	public virtual void Update()
 	{
 		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved)
 		{

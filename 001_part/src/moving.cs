@@ -39,7 +39,7 @@ public class moving : MonoBehaviour
 		}
 		else
 		{
-			base.transform.Translate(2f * Time.deltaTime * Vector3.down);
+			base.transform.Translate(this.speed * Time.deltaTime * Vector3.down);
 			if ((double)base.transform.position.y <= (double)this.bottomHeight)
 			{
 				this.movingUp = true;

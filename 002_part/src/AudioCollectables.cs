@@ -30,9 +30,10 @@ public class AudioCollectables : MonoBehaviour {
 			}
 		}catch{
 		}
-			// Hidden at once but destroyed only after the sound, so PlayOneShot on this object is
-			// not cut off. A second touch in that window is counted again.
+			// Hidden and no longer touched at once, but destroyed only after the sound, so
+			// PlayOneShot on this object is not cut off.
 			transform.renderer.enabled = false;
+			transform.collider.enabled = false;
 			GameObject pixe = Instantiate(vfx_pixe, transform.position, Quaternion.identity) as GameObject;
 			// Waits 0.1 s less than the clip; a clip shorter than that gives a zero wait.
 			yield return new WaitForSeconds(sound.length-.1f);

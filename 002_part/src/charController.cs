@@ -738,9 +738,9 @@ public class charController : MonoBehaviour {
 	private void OnControllerColliderHit (ControllerColliderHit hit) {
 		
 		if(!GameEventManager.liveOver) {
-			// This is the angle between the contact normal and straight down. Flat ground gives
-			// 180, so any floor contact passes the 30 test below.
-			angle = Vector3.Angle(hit.normal,-Vector3.up );
+			// This is the angle between the contact normal and straight up: flat ground gives 0,
+			// so only a slope steeper than 30 degrees passes the test below.
+			angle = Vector3.Angle(hit.normal,Vector3.up );
 			
 			collisionTag = hit.collider.tag ;
 			Quaternion temprotate = transform.rotation ;

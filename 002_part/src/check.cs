@@ -35,7 +35,7 @@ public class check : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other) {
 		print("222222222222");
-		if(transform.tag == "Ground"){
+		if(other.tag == "Ground"){
 			landed = true ;
 			print("kkkkkkkkkkkkkkkkk");
 		}
