@@ -62,13 +62,17 @@ namespace UnityEngine
 			Host.quit = true;
 		}
 
-		// There is no renderer: the file is a blank PNG of the screen's size.
+		// The app's own folder, as on a phone: the one that PlayerPrefs keeps its file in.
+		public static string persistentDataPath { get { return Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.Path)); } }
+
+		// There is no renderer: the file is a blank PNG of the screen's size, put in
+		// persistentDataPath as on a phone.
 		public static void CaptureScreenshot(string path)
 		{
 			var pixels = new MemoryStream();
 			using (var z = new ZLibStream(pixels, CompressionLevel.Optimal, true))
 				for (int row = 0; row < Screen.height; row++) z.Write(new byte[1 + Screen.width * 3]);
-			using (var file = new BinaryWriter(File.Create(path)))
+			using (var file = new BinaryWriter(File.Create(Path.Combine(persistentDataPath, path))))
 			{
 				file.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
 				var header = new MemoryStream();

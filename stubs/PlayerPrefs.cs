@@ -13,7 +13,7 @@ namespace UnityEngine
 		static Dictionary<string, object> values;
 		static string loadedPath;
 
-		static string Path { get { return Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt"; } }
+		internal static string Path { get { return Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt"; } }
 
 		static Dictionary<string, object> Values
 		{

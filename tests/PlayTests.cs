@@ -421,8 +421,11 @@ public class PlayTests : Game
 		Assert.InRange(GameObject.FindGameObjectsWithTag("Untagged").Count(o => o.name == "dot(Clone)" || o.name == "dot"), 6, 8);
 		Assert.Contains("WaitAndPrint", output.ToString());
 		Assert.Contains("log (UnityEngine.Transform)", output.ToString());
+		// On a phone the game's working folder is not its data folder, where the captures go.
+		Environment.CurrentDirectory = Directory.CreateDirectory("elsewhere").FullName;
 		Left();
 		Left();
+		Environment.CurrentDirectory = "..";
 		Assert.Equal("kept", File.ReadAllText("screenshot3.png"));
 		Assert.True(File.Exists("screenshot5.png"));
 	}

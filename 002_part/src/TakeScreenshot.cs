@@ -7,7 +7,8 @@ public class TakeScreenshot : MonoBehaviour
 	
 	/// <summary>
 	/// Runs on every frame a finger is down. Counting up past existing files keeps earlier
-	/// screenshots from being overwritten.
+	/// screenshots from being overwritten; on a phone the capture goes to the persistent data path,
+	/// so that is where they are looked for.
 	/// </summary>
 	void Update()
 	{
@@ -18,7 +19,7 @@ public class TakeScreenshot : MonoBehaviour
 			{
 				screenshotCount++;
 				name = "screenshot" + screenshotCount + ".png";
-			}while (System.IO.File.Exists(name));
+			}while (System.IO.File.Exists(System.IO.Path.Combine(Application.persistentDataPath, name)));
 			
 			Application.CaptureScreenshot(name);
 		}
