@@ -31,13 +31,13 @@ public class animsher : MonoBehaviour
 	{
 		// E.g. 3 columns, 4 rows, 7 cells, 12 fps: at 1 s cell 12 % 7 = 5, column 2, row 1, offset
 		// (0.5, 0.5).
-		int index = (int)(Time.time * (float)fps);
+		int index = (int)(Time.time * fps);
 		index %= totalCells;
-		Vector2 size = new Vector2(0.75f / (float)colCount, 1f / (float)rowCount);
+		Vector2 size = new Vector2(0.75f / colCount, 1f / rowCount);
 		int uIndex = index % colCount;
 		int vIndex = index / colCount;
 		// Rows count down from the top of the texture.
-		this.offset = new Vector2((float)(uIndex + colNumber) * size.x, 1f - size.y - (float)(vIndex + rowNumber) * size.y);
+		this.offset = new Vector2((uIndex + colNumber) * size.x, 1f - size.y - (vIndex + rowNumber) * size.y);
 		base.renderer.material.SetTextureOffset("_MainTex", this.offset);
 		base.renderer.material.SetTextureScale("_MainTex", size);
 	}

@@ -17,7 +17,7 @@ public class moving : MonoBehaviour
 	{
 		// Top is the start height; bottomHeight is set as a drop below it and turned into an
 		// absolute y here.
-		this.topHeight = base.transform.position.y - 0f;
+		this.topHeight = base.transform.position.y;
 		this.bottomHeight = base.transform.position.y - this.bottomHeight;
 	}
 
@@ -32,7 +32,7 @@ public class moving : MonoBehaviour
 		if (this.movingUp)
 		{
 			base.transform.Translate(this.speed * Time.deltaTime * Vector3.up);
-			if ((double)base.transform.position.y >= (double)this.topHeight)
+			if (base.transform.position.y >= this.topHeight)
 			{
 				this.movingUp = false;
 			}
@@ -40,7 +40,7 @@ public class moving : MonoBehaviour
 		else
 		{
 			base.transform.Translate(this.speed * Time.deltaTime * Vector3.down);
-			if ((double)base.transform.position.y <= (double)this.bottomHeight)
+			if (base.transform.position.y <= this.bottomHeight)
 			{
 				this.movingUp = true;
 			}
