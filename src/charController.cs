@@ -392,7 +392,7 @@ public class charController : MonoBehaviour {
 							controller.center = new Vector3(-0.21f, 3.24f,-0.13f);
 							float targetXangle = 0.0f;
 							float targetZangle = 0.0f;
-							Quaternion targetRotation = Quaternion.Euler( targetZangle,0, targetXangle);
+							Quaternion targetRotation = Quaternion.Euler( targetXangle,0, targetZangle);
 							transform.rotation = Quaternion.Slerp(transform.rotation,targetRotation,Time.deltaTime*100.0f);
 							SendMessage("applyJump", jumpHeight, SendMessageOptions.DontRequireReceiver);
 						}
@@ -410,8 +410,6 @@ public class charController : MonoBehaviour {
 						SendMessage("applyJumpFall", SendMessageOptions.DontRequireReceiver);
 					}else if(!jumpingfall && ! rockhit  && !sliding){
 						Vector3 down = transform.TransformDirection(Vector3.down);
-						RaycastHit hit1 ;
-          				Physics.Raycast(transform.position, -Vector3.up, out hit1,100.0F);
 						
 						// With no ground within 5 units straight below, the player is switched
 						// into the fall state even without having jumped.
@@ -677,7 +675,7 @@ public class charController : MonoBehaviour {
 		// The footstep and its dust start a run; while it goes on, only the speed is kept.
 		if(!running) {
 			playsound(footsteps);
-			GameObject foodtstep = (GameObject) Instantiate(vfx_dustfoot, transform.position, Quaternion.identity);
+			Instantiate(vfx_dustfoot, transform.position, Quaternion.identity);
 		}
 		running = true ;
 		// Landing and running again clears the side-fruit flag set in OnControllerColliderHit.
@@ -743,8 +741,6 @@ public class charController : MonoBehaviour {
 			angle = Vector3.Angle(hit.normal,Vector3.up );
 			
 			collisionTag = hit.collider.tag ;
-			Quaternion temprotate = transform.rotation ;
-			temprotate.z = angle ;
 			
 			
 			if(hit.collider.tag == "Fruit") {

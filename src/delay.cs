@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 [Serializable]
@@ -20,6 +19,5 @@ public class delay : MonoBehaviour
 	{
 		yield return new WaitForSeconds(this.j);
 		base.particleEmitter.emit = false;
-		yield break;
 	}
 }

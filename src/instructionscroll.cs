@@ -37,10 +37,8 @@ public class instructionscroll : MonoBehaviour
 			{
 				this.inputX += deltaPosition.x * this.swipeSpeed;
 				this.inputY += deltaPosition.y * this.swipeSpeed;
-				float y;
-				y = this.inputY;
 				Vector3 position = base.transform.parent.transform.position;
-				position.y = y;
+				position.y = this.inputY;
 				base.transform.parent.transform.position = position;
 			}
 		}

@@ -34,11 +34,9 @@ public class touchSwipe : MonoBehaviour
 			{
 				this.inputX += deltaPosition.x * this.swipeSpeed;
 				this.inputY += deltaPosition.y * this.swipeSpeed;
-				float x;
-				x = this.inputX;
 				// Moves the parent, so this object must have one.
 				Vector3 position = base.transform.parent.transform.position;
-				position.x = x;
+				position.x = this.inputX;
 				base.transform.parent.transform.position = position;
 			}
 		}
