@@ -12,7 +12,7 @@ public class AnimLauncher : MonoBehaviour {
 	public Vector3 endPoint;
 	private Vector3 startPoint;
 	private float startTime;
-	Vector3 vv;
+	Vector3 flyVelocity;
 	private float startX;
 	private float startY;
 	string trTag;
@@ -142,12 +142,12 @@ public class AnimLauncher : MonoBehaviour {
 		if(transform.tag == "Ikki" && animation["Ikki_walk"].enabled == true){
 			// Ikki and the boar slide left at 5 units per second while their clip is enabled,
 			// independent of AnimalGrounding.
-			Vector3 up = Vector3.left * 5f;
-			transform.position +=  up * Time.deltaTime ;						
+			Vector3 left = Vector3.left * 5f;
+			transform.position +=  left * Time.deltaTime ;						
 		}		
 		if(transform.tag == "Wildboar" && animation["wildboar_attack"].enabled == true){
-			Vector3 up = Vector3.left * 5f;
-			transform.position +=  up * Time.deltaTime ;						
+			Vector3 left = Vector3.left * 5f;
+			transform.position +=  left * Time.deltaTime ;						
 		}		
 		
 		if(transform.tag=="junglebird"){
@@ -155,25 +155,25 @@ public class AnimLauncher : MonoBehaviour {
 			if(animation["Junglebird_flying"].enabled == true){
 				// Fixed velocity: x 25 becomes -5 (25 * -0.2), y 15 becomes 30, then halved by
 				// deltaTime/2, giving about (-2.5, 15) units per second.
-				vv = new Vector3(25, 15,0);
-				startX = vv.x;
-				startY = vv.y;
-				if(vv.x<0){
-					vv.x *= 1 * 0.5f;
+				flyVelocity = new Vector3(25, 15,0);
+				startX = flyVelocity.x;
+				startY = flyVelocity.y;
+				if(flyVelocity.x<0){
+					flyVelocity.x *= 1 * 0.5f;
 				}else{
-					vv.x *= .2f * -1;	
+					flyVelocity.x *= .2f * -1;	
 				}
-				vv.y *=  2;
+				flyVelocity.y *=  2;
 				
-				transform.position +=  vv * Time.deltaTime/2 ;
+				transform.position +=  flyVelocity * Time.deltaTime/2 ;
 			}
 			}catch{
 			}
 		}
 		if(transform.tag=="darzee"){
 			if(animation["Darzee_flyaway"].enabled == true){
-				Vector3 up = Vector3.left * 15f;
-				transform.position +=  up * Time.deltaTime ;						
+				Vector3 left = Vector3.left * 15f;
+				transform.position +=  left * Time.deltaTime ;						
 			}
 		}
 		}

@@ -264,13 +264,13 @@ public class MenuTouchManager : MonoBehaviour {
 			// Counts medals over levels 1 to the levels played for this slot; any code other than
 			// G, S or B, such as U, is not counted.
 			for(int j=1;j <= playerpref.getLevelsPlayed (i);j++){
-				String temp = playerpref.getLevelMedal(i, j);
-				print(temp+"-====-"+ j);
-				if(temp=="G")
+				String medal = playerpref.getLevelMedal(i, j);
+				print(medal+"-====-"+ j);
+				if(medal=="G")
 					goldLevels++;
-				else if(temp =="S")
+				else if(medal =="S")
 					silverLevels++;
-				else if(temp=="B")
+				else if(medal=="B")
 					bronzeLevels++;	
 			}
 			print("==>"+i+"==>"+bronzeLevels+"==>"+silverLevels+"==>" +goldLevels);

@@ -52,10 +52,10 @@ public class TriggerAttack : MonoBehaviour
 			{
 				// The upper bound is excluded, so this gives 1 to 9: four even values choose
 				// eating (4/9) and five odd ones choose flying (5/9).
-				int A = Random.Range(1, 10);
+				int roll = Random.Range(1, 10);
 				enabled=true;
 			
-				if(A%2==0)
+				if(roll%2==0)
 				{
 				   rParent.GetComponentInChildren<AnimLauncher>().launcher("Junglebird_eating");
 				}

@@ -9,7 +9,7 @@ public class testCo : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        sss();
+        startWaitAndPrint();
     }
     /// <summary>
     /// The delay is a fixed 0.1 s whatever waitTime is passed.
@@ -24,7 +24,7 @@ public class testCo : MonoBehaviour
     /// Prints "Starting", then "Before…", then "WaitAndPrint" about 0.1 s later, because
     /// StartCoroutine returns at the first yield.
     /// </summary>
-    void sss()
+    void startWaitAndPrint()
     {
         print("Starting " + Time.time);
         StartCoroutine(WaitAndPrint(2.0f));
